@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Net;
 using System.Xml;
+using BrightIdeasSoftware;
 
 namespace SuperMap.License
 {

@@ -1,6 +1,11 @@
 namespace SuperMap.License
 {
     /// <summary>
+    /// 允许、拒绝、清除PC按钮操作的事件处理
+    /// </summary>
+    delegate void AllowDenyClearPCEventHandler(object sender, AllowDenyClearPCEventArgs args);
+
+    /// <summary>
     /// 允许、拒绝、清除PC按钮操作的类型类
     /// </summary>
     class AllowDenyClearPCEventArgs

@@ -1,3 +1,4 @@
+using SafeNet.Sentinel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -40,7 +41,7 @@ namespace SuperMap.License
 
             string retAdmin = string.Empty;
             AdminStatus RetVal = AdminAPIWrap.AdminGet(AdminAPIWrap.Scope, AdminAPIWrap.GetAllFeature, ref retAdmin);
-            if (RetVal == AdminStatus.AS_ST_SUCCESS)
+            if (RetVal == AdminStatus.OK)
             {
                 //解析xml
                 XmlDocument xmlDoc = new XmlDocument();

@@ -1,6 +1,7 @@
 namespace SuperMap.License
 {
     using Aladdin.HASP;
+    using SafeNet.Sentinel;
     using SuperMap.License.Properties;
     using System;
     using System.Collections.Generic;
@@ -309,7 +310,7 @@ namespace SuperMap.License
             this.linkLabelDetachStatus = new LinkLabel();
             this.groupBox1.SuspendLayout();
             this.panelMsgNoLic.SuspendLayout();
-            this.errorProvider.BeginInit();
+            ((ISupportInitialize)this.errorProvider).BeginInit();
             base.SuspendLayout();
             this.label8.AutoSize = true;
             this.label8.Font = new Font(Resources.fontMicro, 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
@@ -542,7 +543,7 @@ namespace SuperMap.License
             this.groupBox1.PerformLayout();
             this.panelMsgNoLic.ResumeLayout(false);
             this.panelMsgNoLic.PerformLayout();
-            this.errorProvider.EndInit();
+            ((ISupportInitialize)this.errorProvider).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }
@@ -594,7 +595,7 @@ namespace SuperMap.License
             if (!this.m_hasLoadNetPCs)
             {
                 LoadStatus loadStatus = NetComputerLoader.LoadStatus;
-                if (loadStatus == LoadStatus.NotLoaded)
+                if (loadStatus == LoadStatus.NotStarted)
                 {
                     loadStatus = NetComputerLoader.LoadNetComputers();
                 }

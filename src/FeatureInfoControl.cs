@@ -1,3 +1,4 @@
+using SafeNet.Sentinel;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -291,7 +292,7 @@ namespace SuperMap.License
             // On failure, featureList and productList stay empty and the statics below keep the
             // values from the previous read.
             AdminStatus status = AdminAPIWrap.AdminGet(AdminAPIWrap.Scope, AdminAPIWrap.GetAllFeature, ref message);
-            if (status != AdminStatus.StatusOk)
+            if (status != AdminStatus.OK)
             {
                 m_toolstripLabel.Text = string.Format(Resources.GetInfoFailed, AdminAPIWrap.GetErrorText(status)); ;
                 return;
@@ -401,7 +402,7 @@ namespace SuperMap.License
         public void GenetateReport()
         {
             // The report needs a working Admin API connection before the file dialog is shown.
-            if (AdminAPIWrap.AdminConnect() != AdminStatus.StatusOk)
+            if (AdminAPIWrap.AdminConnect() != AdminStatus.OK)
             {
                 MessageBox.Show(Resources.connectLicenseFail);
                 return;
@@ -418,7 +419,7 @@ namespace SuperMap.License
                     AdminStatus status = AdminAPIWrap.AdminGet(AdminAPIWrap.Scope, AdminAPIWrap.GetLMData, ref message);
                     // With no product IDs, the minimal report is written even if the Admin API
                     // call succeeded.
-                    if (status == AdminStatus.StatusOk && g_productIDList.Count > 0)  //判断AdminAPI是否正常工作且有授权产品ID
+                    if (status == AdminStatus.OK && g_productIDList.Count > 0)  //判断AdminAPI是否正常工作且有授权产品ID
                     {
                         //将授权产品ID加入目标字符串，这部分是为了生成产品列表产生的数据
                         g_productIDList.Sort();  //升序排序

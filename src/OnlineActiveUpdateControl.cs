@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -72,7 +73,7 @@ namespace SuperMap.License
 
         public static Boolean CheckServerIsOnline()
         {
-            string query = WebServerRequest.CreateSerialNumQuery(string.Empty);
+            NameValueCollection query = WebServerRequest.CreateSerialNumQuery(string.Empty);
             string strResult = WebServerRequest.PostToActiveServer(query);
 
             // True only when the reply to a query with an empty serial equals this exact string.
@@ -197,7 +198,7 @@ namespace SuperMap.License
         /// </summary>
         private void VerifySerialCodeThreadCall()
         {
-            string query;
+            NameValueCollection query;
             string strResult;
 
             ActiveLicenseInfo linfo = null;

@@ -60,7 +60,7 @@ namespace SuperMap.License
             // When no load has started, computers arrive only through the ComputerLoaded handler.
             // When loading is finished, the cached list is copied in. While loading is still in
             // progress, only the handler feeds the list.
-            if (NetComputerLoader.LoadStatus == LoadStatus.NotLoad)
+            if (NetComputerLoader.LoadStatus == LoadStatus.NotStarted)
             {
                 NetComputerLoader.LoadNetComputers();
             }

@@ -1,3 +1,4 @@
+using SafeNet.Sentinel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

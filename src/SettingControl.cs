@@ -1,3 +1,4 @@
+using SafeNet.Sentinel;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

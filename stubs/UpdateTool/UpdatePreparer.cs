@@ -1,0 +1,1 @@
+namespace SuperMap.Update { public class UpdatePreparer { static void Main() {} } }
