@@ -116,17 +116,14 @@ namespace SuperMap.License
                 try
                 {
                     string LicensePath = string.Empty;
-                    // Takes the text after the last backslash. "C:\\lic\\a.lic9d" gives "a.lic9d".
-                    // With no backslash, -1 + 1 = 0 keeps the whole string.
-                    string fileName = filePath.Substring(filePath.LastIndexOf("\\") + 1);
+                    // Takes the file name, e.g. "a.lic9d" from "/lic/a.lic9d".
+                    string fileName = Path.GetFileName(filePath);
                     string tmp = AdminAPIWrap.GetLic7CDirectory();
                     if (!Directory.Exists(tmp))
                     {
                         Directory.CreateDirectory(tmp);
                     }
-                    // Joined by plain concatenation, so the copy lands inside tmp only when tmp
-                    // ends with a separator.
-                    LicensePath = tmp + fileName;
+                    LicensePath = Path.Combine(tmp, fileName);
                     // Overwrite is on, so installing the same file again replaces the earlier
                     // copy.
                     File.Copy(filePath, LicensePath, true);

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using SafeNet.Sentinel;
 
 namespace SuperMap.License
@@ -40,10 +42,14 @@ namespace SuperMap.License
             g_adminApi = new AdminApi("localhost", 1947, "");
         }
 
+        /// <summary>
+        /// The License folder under the common program files, as NetComputerLoader finds its lmid
+        /// folder; under Mono that folder has no path, so it lies relative to the working directory.
+        /// </summary>
         public static string GetLic7CDirectory()
         {
             string directory = string.Empty;
-            directory = "C:\\Program Files\\Common Files\\SuperMap\\License\\";
+            directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), "SuperMap", "License");
             return directory;
         }
 

@@ -220,7 +220,7 @@ namespace SuperMap.License
             if (product.Equals("65400"))  //若点击的是用户许可集合相关按钮
             {
                 //为当前系统中所有用户创建的C盘下SuperMap文件夹目录创建一个Backup目录
-                string newPath = AdminAPIWrap.GetLic7CDirectory() + @"Backup\";
+                string newPath = Path.Combine(AdminAPIWrap.GetLic7CDirectory(), "Backup");
                 if (!Directory.Exists(newPath))
                 {
                     Directory.CreateDirectory(newPath);
@@ -235,7 +235,7 @@ namespace SuperMap.License
                     DateTime nowTime = DateTime.Now;
                     // MoveTo throws if the target exists. The tick prefix keeps backups from
                     // earlier clicks from colliding with files of the same name.
-                    file.MoveTo(newPath + nowTime.Ticks + file.Name);
+                    file.MoveTo(Path.Combine(newPath, nowTime.Ticks + file.Name));
                 }
 
                 //获取当前目录下所有lic文件，并将其移到刚刚创建文件夹的目录
@@ -248,7 +248,7 @@ namespace SuperMap.License
                 {
                     FileInfo file = new FileInfo(strFile);
                     DateTime nowTime = DateTime.Now;
-                    file.MoveTo(newPath + nowTime.Ticks + file.Name);
+                    file.MoveTo(Path.Combine(newPath, nowTime.Ticks + file.Name));
                 }
             }
             else if (!product.Equals("65400"))      //若不是用户许可，则是硬件Key

@@ -175,7 +175,7 @@ namespace SuperMap.License
                     aSession.LoginTime += Environment.NewLine;
                     aSession.LoginTime += dataTime.ToLongTimeString();
                 }
-                aSession.Break = Properties.Resources.address;
+                aSession.Break = Properties.Resources.sessionbreak;
 
                 return aSession;
             }

@@ -724,7 +724,7 @@ namespace SuperMap.License
         /// </summary>
         public void WriteLog(string text)
         {
-            string path = AppDomain.CurrentDomain.BaseDirectory + "\\debug.log";
+            string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "debug.log");
             // The old file is deleted first because FileMode.CreateNew throws if the file exists.
             // Each call therefore replaces the log. Encoding.Default writes in the system ANSI
             // code page.
