@@ -211,6 +211,9 @@ namespace SuperMap.License
             this.listViewFeatureInfos.SetObjects(featureList);
             this.listViewFeatureInfos.Sort(this.columnHeader3, SortOrder.Descending);
 
+            // Each render subscribes again, so the earlier subscription is removed first and a
+            // click is handled once.
+            this.listViewFeatureInfos.GroupTaskClicked -= new EventHandler<GroupTaskClickedEventArgs>(listViewFeatureInfos_GroupTaskClicked);
             this.listViewFeatureInfos.GroupTaskClicked += new EventHandler<GroupTaskClickedEventArgs>(listViewFeatureInfos_GroupTaskClicked);
         }
 

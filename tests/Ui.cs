@@ -24,6 +24,8 @@ namespace SuperMap.License.Tests
         {
             // Runs the program once as its own entry assembly (the test runner's domain has none),
             // so that the version it shows is its own.
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             AppDomain.CurrentDomain.ExecuteAssembly(typeof(Program).Assembly.Location, new[] { "-cultureinfo" });
             Thread thread = new Thread(() =>
             {
@@ -152,7 +154,8 @@ namespace SuperMap.License.Tests
                     {
                         string message = (string)text.GetValue(dialog);
                         texts.Add(message);
-                        dialog.DialogResult = (DialogResult)(answer(message) ?? DialogResult.OK);
+                        object result = answer(message);
+                        dialog.DialogResult = result is DialogResult ? (DialogResult)result : DialogResult.OK;
                         continue;
                     }
                     string path = answer(dialog.Text) as string;
