@@ -9,6 +9,30 @@ namespace SuperMap.License.Tests
     public class SessionPageTests
     {
         [Fact]
+        public void SessionFields()
+        {
+            string dir = Ui.NewWorkDir(null);
+            int pid = System.Diagnostics.Process.GetCurrentProcess().Id;
+            File.WriteAllText(Path.Combine(dir, "state.xml"), "<admin_response>"
+                + "<session><sessionaccid>123456</sessionaccid><featureid>55555</featureid><featurename>Named</featurename><client>Local</client>"
+                + "<machine>m1</machine><user>u1</user><processid>" + pid + "</processid><logintime>Tue, 2026-12-01 10:00:00</logintime></session>"
+                + "<session><sessionaccid>7</sessionaccid><featureid>10001</featureid><featurename>x</featurename><client>client.example</client>"
+                + "<machine>m2</machine><user>u2</user><processid>none</processid><logintime>none</logintime></session></admin_response>");
+            Ui.Run(() =>
+            {
+                SessionInfoControl control = new SessionInfoControl();
+                control.SetDispalyLabel(new ToolStripStatusLabel());
+                control.FillSessionList();
+                ObjectListView list = Ui.Find<ObjectListView>(control, "listViewSessions");
+                string[][] rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray()).ToArray();
+                System.DateTime login = new System.DateTime(2026, 12, 1, 10, 0, 0);
+                Assert.Equal(new[] { "3456", "Named", "Local", "m1@u1", "PID:" + pid + "\r\n" + System.Diagnostics.Process.GetCurrentProcess().ProcessName,
+                    login.ToLongDateString() + System.Environment.NewLine + login.ToLongTimeString(), "End session" }, rows[0]);
+                Assert.Equal(new[] { "7", "iObjectsCoreDevelop", "client.example", "m2@u2", "", "", "End session" }, rows[1]);
+            });
+        }
+
+        [Fact]
         public void EndSessionLinkDeletesThatSession()
         {
             string dir = Ui.NewWorkDir();

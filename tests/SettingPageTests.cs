@@ -15,6 +15,58 @@ namespace SuperMap.License.Tests
             return XDocument.Load(state).Root.Element("config").Elements(name).Select(e => e.Value).ToArray();
         }
 
+        private static SettingControl LoadSettings(string config)
+        {
+            string dir = Ui.NewWorkDir(null);
+            File.WriteAllText(Path.Combine(dir, "state.xml"), "<admin_response><config><accesstoremote>0</accesstoremote>" + config + "</config></admin_response>");
+            SettingControl control = new SettingControl();
+            control.SetToolStripLabel(new ToolStripStatusLabel());
+            control.LoadCurrentServers();
+            return control;
+        }
+
+        [Fact]
+        public void RestrictionEntriesFillTheListsAndTheCheckbox()
+        {
+            Ui.Run(() =>
+            {
+                SettingControl control = LoadSettings("<accessfromremote>0</accessfromremote>");
+                Assert.False(Ui.Find<CheckBox>(control, "checkBoxRemote").Checked);
+                Assert.False(Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked);
+
+                control = LoadSettings("<accessfromremote>1</accessfromremote><access_restriction>allow=a</access_restriction>"
+                    + "<access_restriction>deny=b</access_restriction><access_restriction>allow=all</access_restriction>");
+                Assert.True(Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked);
+                Assert.Equal("a\n", Ui.Find<TextBox>(control, "textBoxWhiteList").Text);
+                Assert.Equal("b\n", Ui.Find<TextBox>(control, "textBoxBlackList").Text);
+
+                control = LoadSettings("<accessfromremote>1</accessfromremote><access_restriction>allow=a</access_restriction>"
+                    + "<access_restriction>deny=all</access_restriction><access_restriction>allow=all</access_restriction>");
+                Assert.False(Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked);
+                Assert.Equal("a\n", Ui.Find<TextBox>(control, "textBoxWhiteList").Text);
+                Assert.Equal("", Ui.Find<TextBox>(control, "textBoxBlackList").Text);
+            });
+        }
+
+        [Theory]
+        [InlineData(true, "", "", "1", new string[0])]
+        [InlineData(false, "a", "b", "1", new[] { "allow=a", "deny=b", "deny=all" })]
+        [InlineData(false, "", "b", "0", new[] { "deny=b" })]
+        public void SavingAddsTheCatchAllEntry(bool allowAll, string white, string black, string fromRemote, string[] restrictions)
+        {
+            Ui.Run(() =>
+            {
+                SettingControl control = LoadSettings("<accessfromremote>1</accessfromremote>");
+                Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked = allowAll;
+                Ui.Find<TextBox>(control, "textBoxWhiteList").Text = white;
+                Ui.Find<TextBox>(control, "textBoxBlackList").Text = black;
+                typeof(SettingControl).GetMethod("Apply", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, null);
+            });
+            string state = Environment.GetEnvironmentVariable("LICENSE_MANAGER_STATE");
+            Assert.Equal(new[] { fromRemote }, Config(state, "accessfromremote"));
+            Assert.Equal(restrictions, Config(state, "access_restriction"));
+        }
+
         [Fact]
         public void LoadsRemoteAccessAndSavesEditsAfterAPause()
         {
