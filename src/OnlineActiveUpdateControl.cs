@@ -300,7 +300,7 @@ namespace SuperMap.License
             string serialCode = GetInputSerialCode();
 
             int status = -1;
-            string UpdateInfo = "";
+            string UpdateInfo = WebServerRequest.PostToActiveServer(WebServerRequest.CreateActiveQuery(serialCode, lid));
             if (!string.IsNullOrEmpty(UpdateInfo))
             {
                 status = HaspAPI.UpdateInfo(UpdateInfo);
@@ -312,9 +312,13 @@ namespace SuperMap.License
                 pictureBoxProcess.Visible = false;
 
                 mc_authorizeInfoControl.SetDoneUI();
-                // A non-negative status is shown with its number; any negative status gets the
-                // generic server error text.
-                if (status >= 0)
+                // 0 is success; a positive status is the key runtime's error, shown with its number;
+                // a negative status means the server sent no update and gets the server error text.
+                if (status == 0)
+                {
+                    mc_authorizeInfoControl.SetDoneInfo(Properties.Resources.updateSuccess);
+                }
+                else if (status > 0)
                 {
                     mc_authorizeInfoControl.SetDoneInfo(string.Format("更新失败，错误原因：{0}", status));
                 }

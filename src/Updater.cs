@@ -25,10 +25,9 @@ namespace SuperMap.License
         }
 
         /// <summary>
-        /// Never assigned in this class, so it stays null unless set elsewhere; StartUpdate does
-        /// nothing while it is empty.
+        /// The update tool beside the program; CheckUpdate loads it and StartUpdate launches it.
         /// </summary>
-        private string m_updateToolsPath = null;
+        private string m_updateToolsPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateTool.exe");
 
         private Thread m_updateThread = null;
 
@@ -122,11 +121,11 @@ namespace SuperMap.License
 
         private void StartUpdateThread()
         {
-            // The status is set to Searching only after Start, so a quick check may write its
-            // result first and then be overwritten by Searching.
+            // The status is set to Searching before Start, so a quick check's result is not
+            // overwritten by it.
+            this.m_updateStatus = UpdateStatus.Searching;
             this.m_updateThread = new Thread(this.CheckUpdate);
             this.m_updateThread.Start();
-            this.m_updateStatus = UpdateStatus.Searching;
         }
 
         private void CheckUpdate()
