@@ -90,12 +90,13 @@ namespace SuperMap.License
                 case UpdateStatus.Ready:
                 case UpdateStatus.OutOfServer:
                     // A thread still alive means a check is running, so no second thread is
-                    // started.
+                    // started. The searching text is shown before the check starts, so a quick
+                    // check's result is not overwritten by it.
                     if (m_updateThread == null || !m_updateThread.IsAlive)
                     {
-                        StartUpdateThread();
                         m_linkLabelUpdate.Text = "从服务器获取更新信息";
                         m_toolStripStatusUpdate.Text = "从服务器获取更新信息";
+                        StartUpdateThread();
                     }
                     break;
                 case UpdateStatus.Searching:

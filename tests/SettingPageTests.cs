@@ -100,6 +100,7 @@ namespace SuperMap.License.Tests
             string dir = Ui.NewWorkDir();
             string full = Path.Combine(dir, "full.xml");
             string minimal = Path.Combine(dir, "minimal.xml");
+            FeatureInfoControl.g_productIDList.Clear();
             Ui.Run(() =>
             {
                 FormMain form = Ui.OpenMainWindow();
