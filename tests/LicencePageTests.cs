@@ -8,9 +8,11 @@ namespace SuperMap.License.Tests
 {
     public class LicencePageTests
     {
+        private static readonly string UserLicences = Properties.Resources.SuperMapUserLicense;
+
         private static string LicenceDir(string workDir)
         {
-            string dir = Path.Combine(workDir, "SuperMap", "License");
+            string dir = Path.GetFullPath(AdminAPIWrap.GetLic7CDirectory());
             Directory.CreateDirectory(dir);
             File.Copy(Ui.Data("user.lic9d"), Path.Combine(dir, "user.lic9d"));
             return dir;
@@ -30,7 +32,7 @@ namespace SuperMap.License.Tests
                 FormMain form = Ui.OpenMainWindow();
                 ObjectListView list = Ui.Find<ObjectListView>(form, "listViewFeatureInfos");
                 string[] rows = list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
-                Assert.Equal("SuperMapUserLicense|Licence files on this computer|Move the licence files to Backup", rows[0]);
+                Assert.Equal(UserLicences + "|Licence files on this computer|Move the licence files to Backup", rows[0]);
                 Assert.Equal("iObjectsCoreDevelop|Formal|Start: 2020-01-01\r\nEnd: 2021-01-01|Time error|", rows[1]);
                 Assert.Contains("Hardware product|Hardware key (Max)  Key: 333333  Location: Local|Make update request", rows);
                 Assert.Contains("Network product|Hardware key (Net)  Key: 444444  Location: Remote: server01 (server01.example)|", rows);
@@ -52,13 +54,13 @@ namespace SuperMap.License.Tests
             {
                 FormMain form = Ui.OpenMainWindow();
                 ObjectListView list = Ui.Find<ObjectListView>(form, "listViewFeatureInfos");
-                Ui.ClickCell(list, Group(list, "SuperMapUserLicense"), 2);
+                Ui.ClickCell(list, Group(list, UserLicences), 2);
                 Assert.Empty(Directory.GetFiles(licenceDir));
                 Assert.EndsWith("user.lic9d", Directory.GetFiles(Path.Combine(licenceDir, "Backup")).Single());
                 TabControl tabs = Ui.Find<TabControl>(form, "tabControlMain");
                 tabs.SelectedIndex = 1;
                 tabs.SelectedIndex = 0;
-                Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), i => i.Text == "SuperMapUserLicense");
+                Assert.DoesNotContain(list.Items.Cast<ListViewItem>(), i => i.Text == UserLicences);
 
                 var texts = Ui.WithDialogs(() => Ui.ClickCell(list, Group(list, "Hardware product"), 2),
                     text => text.StartsWith("Make an update request") ? (object)DialogResult.Yes : saved);

@@ -101,7 +101,7 @@ namespace SuperMap.License.Tests
             FeatureInfoControl.g_TrialLicUseingCount = 0;
             List<LicenseFeature> trial = LicenseFeature.FromLic7C(Lic9d("2", "20200101", "20200201"));
             LicenseFeature single = Assert.Single(trial);
-            Assert.Equal("SuperMapUserLicense", single.Name);
+            Assert.Equal(Properties.Resources.SuperMapUserLicense, single.Name);
             Assert.Equal("Trial", single.Type);
             Assert.Equal("Time error", single.Capacity);
             Assert.Equal(1, FeatureInfoControl.g_TrialLicUseingCount);

@@ -129,8 +129,8 @@ namespace SuperMap.License.Tests
         public void AboutDoubleClickWritesTheDebugLog()
         {
             string dir = Ui.NewWorkDir();
-            Directory.CreateDirectory(Path.Combine(dir, "SuperMap", "License"));
-            File.Copy(Ui.Data("user.lic9d"), Path.Combine(dir, "SuperMap", "License", "user.lic9d"));
+            Directory.CreateDirectory(AdminAPIWrap.GetLic7CDirectory());
+            File.Copy(Ui.Data("user.lic9d"), Path.Combine(AdminAPIWrap.GetLic7CDirectory(), "user.lic9d"));
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "debug.log");
             File.Delete(log);
             Ui.Run(() =>
@@ -141,7 +141,7 @@ namespace SuperMap.License.Tests
                 form.Close();
             });
             string[] lines = File.ReadAllLines(log);
-            Assert.EndsWith(Path.Combine("SuperMap", "License", "user.lic9d"), lines[1]);
+            Assert.Equal("lic9d:" + Path.Combine(AdminAPIWrap.GetLic7CDirectory(), "user.lic9d"), lines[1]);
             Assert.Equal("Connect featureID: 10001 result is LicenceRefused", lines[2]);
             Assert.Equal(1 + 1 + 64, lines.Length);
         }

@@ -33,7 +33,7 @@ namespace SuperMap.License.Tests
                 Assert.Equal("USER-LICENCE-0001", Ui.Find<TextBox>(form, "textBoxV2CHaspID").Text);
                 Assert.Equal("2", Ui.Find<TextBox>(form, "textBoxV2CFeatureCount").Text);
                 Assert.Equal(new[] { "Update succeeded." }, Ui.WithDialogs(update.PerformClick, text => null));
-                Assert.True(File.Exists(Path.Combine(dir, "SuperMap", "License", "user.lic9d")));
+                Assert.True(File.Exists(Path.Combine(dir, AdminAPIWrap.GetLic7CDirectory(), "user.lic9d")));
 
                 Assert.Equal(new[] { "This licence file is not for this computer." },
                     Ui.WithDialogs(choose.PerformClick, text => text.Contains("not for") ? null : Ui.Data("otherhost.lic9d")));
