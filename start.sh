@@ -6,7 +6,11 @@ dotnet build "$root/src/LicenseClient.csproj" -nologo -v q
 work=${LICENCE_CLIENT_DIR:-$HOME/licence-client}
 port=${ACTIVATION_SITE_PORT:-8642}
 mkdir -p "$work"
-[ -f "$work/state.xml" ] || cp "$root/tests/data/state.xml" "$work/state.xml"
+if [ ! -f "$work/state.xml" ]; then
+    cp "$root/tests/data/state.xml" "$work/state.xml"
+    mkdir -p "$work/Aladdin Shared/HASP"
+    cp -r "$root/tests/data/lmid" "$work/Aladdin Shared/HASP/"
+fi
 python3 "$root/stubs/activation_site.py" "$port" "$root/stubs/activation_site.txt" &
 site=$!
 trap 'kill $site' EXIT

@@ -17,9 +17,9 @@ namespace SuperMap.License.Tests
             string dir = Ui.NewWorkDir();
             string lmid = Path.Combine(dir, "Aladdin Shared", "HASP", "lmid");
             Directory.CreateDirectory(lmid);
-            foreach (string host in new[] { "localhost", "lmhost.invalid" })
+            foreach (string idFile in Directory.GetFiles(Ui.Data("lmid")))
             {
-                File.WriteAllText(Path.Combine(lmid, host + ".id"), "<location><license_manager><hostname>" + host + "</hostname></license_manager></location>");
+                File.Copy(idFile, Path.Combine(lmid, Path.GetFileName(idFile)));
             }
             Ui.Run(() =>
             {
