@@ -22,10 +22,11 @@ namespace SuperMap.License.Tests
 
         static Ui()
         {
-            // Runs the program once as its own entry assembly (the test runner's domain has none),
-            // so that the version it shows is its own.
+            // stubs/ goes first on PATH, as the start command puts it (ipconfig's stand-in).
             string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            // Runs the program once as its own entry assembly (the test runner's domain has none),
+            // so that the version it shows is its own.
             AppDomain.CurrentDomain.ExecuteAssembly(typeof(Program).Assembly.Location, new[] { "-cultureinfo" });
             Thread thread = new Thread(() =>
             {
@@ -109,11 +110,6 @@ namespace SuperMap.License.Tests
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)All(root).First(c => c.Name == name);
-        }
-
-        public static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
         /// <summary>A left click on a cell of an object list, as the mouse would make it.</summary>

@@ -15,7 +15,7 @@ namespace BrightIdeasSoftware
 {
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
+        public enum ColumnSelectBehaviour { None }
 
         private List<object> m_objects = new List<object>();
         private OLVColumn m_sortColumn;
