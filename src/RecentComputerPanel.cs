@@ -178,7 +178,7 @@ namespace SuperMap.License
             this.Controls.Add(this.labelIP);
             this.Controls.Add(this.buttonAllow);
             this.Controls.Add(this.buttonDeny);
-            this.HostName = "RecentComputerPanel";
+            this.Name = "RecentComputerPanel";
             this.Size = new System.Drawing.Size(376, 35);
             this.ResumeLayout(false);
             this.PerformLayout();

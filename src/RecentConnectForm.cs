@@ -58,15 +58,18 @@ namespace SuperMap.License
             this.m_formDefultWidth = this.Width;
 
             // When no load has started, computers arrive only through the ComputerLoaded handler.
-            // When loading is finished, the cached list is copied in. While loading is still in
-            // progress, only the handler feeds the list.
+            // Otherwise the computers loaded so far are copied in, finished or not, skipping those
+            // the handler has already queued; the handler feeds the rest.
             if (NetComputerLoader.LoadStatus == LoadStatus.NotStarted)
             {
                 NetComputerLoader.LoadNetComputers();
             }
-            else if (NetComputerLoader.IsLoadFinished())
+            else
             {
-                this.m_NetComputerList.AddRange(NetComputerLoader.NetPCList.ToArray());
+                lock (g_lockObject)
+                {
+                    this.m_NetComputerList.AddRange(NetComputerLoader.NetPCList.ToArray().Except(this.m_NetComputerList));
+                }
             }
             this.m_recentPCAddThread = new Thread( new ThreadStart(AddRecentPCInvoker));
             this.m_recentPCAddThread.Start();

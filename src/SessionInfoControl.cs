@@ -21,6 +21,10 @@ namespace SuperMap.License
         private class SessionInfo
         {
             public string ID;
+            /// <summary>
+            /// The whole sessionaccid; ID may show only its last four characters.
+            /// </summary>
+            public string AccID;
 
             public string Feature;
 
@@ -92,9 +96,10 @@ namespace SuperMap.License
                 XmlNode tmpNode = node.SelectSingleNode("sessionaccid");
                 string value = tmpNode.InnerText;
                 aSession.ID = value;
+                aSession.AccID = value;
                 int tmp = value.Length;
-                // Keeps only the last four characters: "123456" becomes "3456". The end-session
-                // link later sends this shortened ID.
+                // Shows only the last four characters: "123456" becomes "3456". The end-session
+                // link sends the whole ID kept in AccID.
                 if (tmp > 4)
                 {
                     aSession.ID = value.Substring(tmp - 4, 4);
@@ -318,12 +323,12 @@ namespace SuperMap.License
         #region UserControl事件响应
         private void listViewSessions_CellClick(object sender, BrightIdeasSoftware.CellClickEventArgs e)
         {
-            // Acts only on a cell whose text equals the sessionbreak resource. e.Item.Text is the
-            // first column, the shortened ID. The call's status is ignored, and the list changes
-            // only on the next FillSessionList.
+            // Acts only on a cell whose text equals the sessionbreak resource, and ends the row's
+            // session by its whole ID. The call's status is ignored, and the list changes only on
+            // the next FillSessionList.
             if (e.SubItem != null && e.SubItem.Text == Properties.Resources.sessionbreak)
             {
-                string url = string.Format(AdminAPIWrap.DeleteSession, e.Item.Text);
+                string url = string.Format(AdminAPIWrap.DeleteSession, ((SessionInfo)e.Model).AccID);
                 AdminAPIWrap.AdminGet(AdminAPIWrap.Scope, url);
             }
         }

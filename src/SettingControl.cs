@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Management;
 using System.Net;
 using System.Net.Sockets;
@@ -93,6 +94,7 @@ namespace SuperMap.License
                 {
                     g.DrawString(word, font, brush, start);
                 }
+                font.Dispose();
             }
             
         }
@@ -218,13 +220,14 @@ namespace SuperMap.License
             XmlNodeList restricList = rootNode.SelectNodes("access_restriction");
             if(restricList!=null)
             {
-                // Any restriction entry sets the checkbox. Entries that split into exactly two
-                // parts around '=' go to the white or black list, and "all" entries are left out
-                // of both. The checkbox ends unchecked only when the last two entries are
-                // "deny=all" then "allow=all".
+                // Restriction entries set the checkbox to accessfromremote. Entries that split
+                // into exactly two parts around '=' go to the white or black list, and "all"
+                // entries are left out of both. The checkbox ends unchecked when the last entry
+                // is "deny=all", as Apply writes it for a cleared checkbox with a white list, or
+                // when the last two entries are "deny=all" then "allow=all".
                 for (int i = 0; i < restricList.Count; i++)
                 {
-                    mc_checkBoxAllowConnect.Checked = true;
+                    mc_checkBoxAllowConnect.Checked = ip;
                     connectNode = restricList[i];
                     value = connectNode.InnerText.Trim();
                     string[] result1 = value.Split(new char[] { '=' });
@@ -240,6 +243,10 @@ namespace SuperMap.License
                             textBoxBlackList.AppendText(result1[1]);
                             textBoxBlackList.AppendText(Environment.NewLine);
                         }
+                    }
+                    if (i == restricList.Count - 1 && value == "deny=all")
+                    {
+                        mc_checkBoxAllowConnect.Checked = false;
                     }
                     if (i == restricList.Count - 1 && value == "allow=all")//不允许任何人,但是允许黑名单例外
                     {
@@ -570,40 +577,58 @@ namespace SuperMap.License
         {
             var whiteList = textBoxWhiteList.Text;
             var blackList = textBoxBlackList.Text;
-            // Adding a name to one list removes it from the other. Removal only matches the name
-            // followed by a newline. Every text change here raises TextChanged and so schedules a
-            // save.
+            // Adding a name to one list removes it from the other. Names are matched as whole
+            // lines. Every text change here raises TextChanged and so schedules a save.
             switch (args.Status)
             {
                 case AllowDenyClearPCEventArgs.ButtonStatus.Allow:
-                    if (whiteList.Contains(args.Name)) return;
+                    if (HasLine(whiteList, args.Name)) return;
+                    // A last line typed without a newline is ended first, so the names stay apart.
+                    if (whiteList.Length > 0 && !whiteList.EndsWith(Environment.NewLine)) textBoxWhiteList.AppendText(Environment.NewLine);
                     textBoxWhiteList.AppendText(args.Name);
                     textBoxWhiteList.AppendText(Environment.NewLine);
-                    if (blackList.Contains(args.Name))
+                    if (HasLine(blackList, args.Name))
                     {
-                        textBoxBlackList.Text = blackList.Replace(args.Name + Environment.NewLine, String.Empty);
+                        textBoxBlackList.Text = RemoveLine(blackList, args.Name);
                     }
                     break;
                 case AllowDenyClearPCEventArgs.ButtonStatus.Deny:
-                    if (blackList.Contains(args.Name)) return;
+                    if (HasLine(blackList, args.Name)) return;
+                    if (blackList.Length > 0 && !blackList.EndsWith(Environment.NewLine)) textBoxBlackList.AppendText(Environment.NewLine);
                     textBoxBlackList.AppendText(args.Name);
                     textBoxBlackList.AppendText(Environment.NewLine);
-                    if (whiteList.Contains(args.Name))
+                    if (HasLine(whiteList, args.Name))
                     {
-                        textBoxWhiteList.Text = whiteList.Replace(args.Name + Environment.NewLine, String.Empty);
+                        textBoxWhiteList.Text = RemoveLine(whiteList, args.Name);
                     }
                     break;
                 case AllowDenyClearPCEventArgs.ButtonStatus.Clear:
-                    if (blackList.Contains(args.Name))
+                    if (HasLine(blackList, args.Name))
                     {
-                        textBoxBlackList.Text = blackList.Replace(args.Name + Environment.NewLine, String.Empty);
+                        textBoxBlackList.Text = RemoveLine(blackList, args.Name);
                     }
-                    if (whiteList.Contains(args.Name))
+                    if (HasLine(whiteList, args.Name))
                     {
-                        textBoxWhiteList.Text = whiteList.Replace(args.Name + Environment.NewLine, String.Empty);
+                        textBoxWhiteList.Text = RemoveLine(whiteList, args.Name);
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// Whether one line of the list is the name.
+        /// </summary>
+        private static bool HasLine(string list, string name)
+        {
+            return list.Split(new string[] { Environment.NewLine }, StringSplitOptions.None).Contains(name);
+        }
+
+        /// <summary>
+        /// The list without the lines that are the name.
+        /// </summary>
+        private static string RemoveLine(string list, string name)
+        {
+            return String.Join(Environment.NewLine, list.Split(new string[] { Environment.NewLine }, StringSplitOptions.None).Where(line => line != name));
         }
 
         /// <summary>
@@ -694,8 +719,8 @@ namespace SuperMap.License
             try
             {
                 // Only a running service is restarted. WaitForStatus has no timeout, so the UI
-                // thread blocks until the service reaches each state. Any exception is swallowed
-                // and the cursor is still reset.
+                // thread blocks until the service reaches each state. An exception's message is
+                // shown and the cursor is still reset.
                 ServiceController serviceController = new ServiceController("hasplms");
                 if (serviceController.Status == ServiceControllerStatus.Running)
                 {
@@ -715,7 +740,7 @@ namespace SuperMap.License
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             this.Cursor = Cursors.Arrow;
         }

@@ -373,12 +373,19 @@ namespace SuperMap.License
                     {
                         //增加新inf文件，然后清楚老inf文件
                         WriteNewVersionMouldes(infFolder, serverVersion);
-                        // The new file is written before the old one is deleted. If the server
-                        // returned no names, nothing is written and the old file is still deleted,
-                        // so the next run finds version 0 and asks the server again.
+                        // The old file is deleted only once the new one is written. If the server
+                        // returned no names, nothing is written and the old file is kept and read,
+                        // so the next run still asks the server again.
                         if (!string.IsNullOrEmpty(infFileName))
                         {
-                            File.Delete(infFileName);
+                            if (File.Exists(Path.Combine(infFolder, serverVersion.ToString() + ".inf")))
+                            {
+                                File.Delete(infFileName);
+                            }
+                            else
+                            {
+                                LoadDefineFile(infFileName);
+                            }
                         }
                     }
                     else
@@ -540,14 +547,14 @@ namespace SuperMap.License
         }
 
         /// <summary>
-        /// A new ResourceManager is built on each call. The thread's current culture picks the
+        /// A new ResourceManager is built on each call. The thread's current UI culture picks the
         /// satellite resources, falling back to neutral ones; the call returns null when the name
         /// is missing.
         /// </summary>
         public static string GetResource(string name)
         {
             ResourceManager manager = new ResourceManager("SuperMap.License.Resource", Assembly.GetExecutingAssembly());
-            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
             return manager.GetString(name, culture);
         }
 

@@ -43,7 +43,9 @@ namespace SuperMap.License.Tests
                 tabs.SelectedIndex = 1;
                 Ui.Pump(200);
                 ObjectListView list = Ui.Find<ObjectListView>(form, "listViewSessions");
-                Assert.Equal(new[] { "12", "34" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                // The first session's ID is shown by its last four characters; the link ends it by
+                // its whole ID.
+                Assert.Equal(new[] { "0012", "34" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 ListViewItem first = list.Items[0];
                 Assert.Equal("End session", first.SubItems[6].Text);
                 Ui.ClickCell(list, first, 6);
@@ -51,7 +53,7 @@ namespace SuperMap.License.Tests
                 tabs.SelectedIndex = 1;
                 Ui.Pump(200);
                 Assert.Equal(new[] { "34" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-                Assert.DoesNotContain("<sessionaccid>12<", File.ReadAllText(Path.Combine(dir, "state.xml")));
+                Assert.DoesNotContain("<sessionaccid>100012<", File.ReadAllText(Path.Combine(dir, "state.xml")));
                 form.Close();
             });
         }

@@ -45,6 +45,15 @@ namespace SuperMap.License.Tests
                 Assert.False(Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked);
                 Assert.Equal("a\n", Ui.Find<TextBox>(control, "textBoxWhiteList").Text);
                 Assert.Equal("", Ui.Find<TextBox>(control, "textBoxBlackList").Text);
+
+                // What saving writes with the checkbox cleared reloads with it cleared.
+                control = LoadSettings("<accessfromremote>1</accessfromremote><access_restriction>allow=a</access_restriction>"
+                    + "<access_restriction>deny=all</access_restriction>");
+                Assert.False(Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked);
+                Assert.Equal("a\n", Ui.Find<TextBox>(control, "textBoxWhiteList").Text);
+                control = LoadSettings("<accessfromremote>0</accessfromremote><access_restriction>deny=b</access_restriction>");
+                Assert.False(Ui.Find<CheckBox>(control, "mc_checkBoxAllowConnect").Checked);
+                Assert.Equal("b\n", Ui.Find<TextBox>(control, "textBoxBlackList").Text);
             });
         }
 

@@ -255,6 +255,7 @@ namespace BrightIdeasSoftware
 
         public ListViewItem Item { get; }
         public ListViewItem.ListViewSubItem SubItem { get; }
+        public object Model { get { return Item.Tag; } }
     }
 
     public class GroupTaskClickedEventArgs : EventArgs
